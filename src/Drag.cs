@@ -57,6 +57,7 @@ public class Drag : MonoBehaviour {
                                 Destroy(GameObject.Find("cup").GetComponent<Drag>());
                                 GameObject.Find("cup").GetComponent<BoxCollider>().enabled = false;
                                 GameObject.Find("kitchenobject").GetComponent<kitchenscript>().cups();
+                                GameObject.Find("kitchenobject").GetComponent<kitchenscript>().callsoap();
                                 GameManager.Instance.scup = false;
                             }
                             
