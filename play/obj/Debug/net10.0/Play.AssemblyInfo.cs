@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("Play")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+0f96624892bdc77082b885248d9278e739221e00")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+2ca2c86e1f91d22a6e2958a45e764b3c12dac081")]
 [assembly: System.Reflection.AssemblyProductAttribute("Play")]
 [assembly: System.Reflection.AssemblyTitleAttribute("Play")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
