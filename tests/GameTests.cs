@@ -30,7 +30,7 @@ public class GameTests
 		return Play ("wait 2.1\nload selectionscene\npress scene_" + n + " loadscene " + n + "\nwait 0.5\n" + steps, n);
 	}
 
-	static void Finished (string output, int unlock, string scene)
+	static void Finished (int unlock, string scene)
 	{
 		Assert.Equal (scene, Engine.scene);
 		Assert.Equal (unlock, PlayerPrefs.GetInt ("unlock"));
@@ -105,7 +105,7 @@ public class GameTests
 		""");
 		Assert.Contains ("b_nail is disabled", output);
 		Assert.Contains ("ad: AdMob interstitial would show", output);
-		Finished (output, 2, "selectionscene");
+		Finished (2, "selectionscene");
 	}
 
 	[Fact]
@@ -170,7 +170,7 @@ public class GameTests
 		wait 2.5
 		""");
 		Assert.Matches (new Regex ("nut4: active, tag knut, at \\(0.33, -0.82, 0\\), scale \\(1, 1, 1\\), z 30\n  BoxCollider off"), output);
-		Finished (output, 2, "fridgescene");
+		Finished (2, "fridgescene");
 	}
 
 	[Fact]
@@ -226,7 +226,7 @@ public class GameTests
 		wait 2.5
 		""");
 		Assert.Contains ("ad: AdMob interstitial would show", output);
-		Finished (output, 3, "selectionscene");
+		Finished (3, "selectionscene");
 	}
 
 	[Fact]
@@ -270,7 +270,7 @@ public class GameTests
 		wait 2.5
 		""");
 		Assert.Contains ("b_nail: active, tag Untagged, at (0, 0, 0), scale (1.19, 1.19, 1), z 0\n  tk2dButton on", output);
-		Finished (output, 4, "selectionscene");
+		Finished (4, "selectionscene");
 	}
 
 	[Fact]
@@ -327,7 +327,7 @@ public class GameTests
 		wait 2.5
 		""");
 		Assert.Contains ("window: active, tag Untagged, at (0, 0, 0), scale (1.2, 1.2, 1), z 0\n  tk2dButton on", output);
-		Finished (output, 5, "selectionscene");
+		Finished (5, "selectionscene");
 	}
 
 	[Fact]
@@ -383,7 +383,7 @@ public class GameTests
 		Assert.Contains ("Of is disabled\np1 can't be grabbed\n", output);
 		Assert.Contains ("scene dryscene", output);
 		Assert.Contains ("ad: AdMob interstitial would show", output);
-		Finished (output, 6, "selectionscene");
+		Finished (6, "selectionscene");
 	}
 
 	[Fact]
@@ -431,6 +431,44 @@ public class GameTests
 		wait 2.5
 		""");
 		Assert.Contains ("ad: Unity ad would show", output);
-		Finished (output, 7, "mainpage");
+		Finished (7, "mainpage");
+	}
+
+	[Fact]
+	public void EscapeInALevelGoesWhereItsScriptSays ()
+	{
+		foreach (var (scene, back) in new[] { ("receptionscene", "selectionscene"), ("kitchenscene", "selectionscene"),
+			("fridgescene", "kitchenscene"), ("washroomscene", "selectionscene"), ("bedroom", "selectionscene"),
+			("laundaryscene", "selectionscene"), ("dryscene", "laundaryscene"), ("poolscene", "selectionscene") }) {
+			Play ("load " + scene + "\nkey Escape");
+			Assert.Equal (back, Engine.scene);
+		}
+	}
+
+	[Fact]
+	public void AStepTakenTooEarlyOrInTheWrongPlaceDoesNothing ()
+	{
+		var output = Level (1, "drag watch -2.6 1\ndrag it1 0 2\nshow it1");
+		Assert.Contains ("watch can't be grabbed\nit1: active, tag waste, at (0, 0, 0)", output);
+		output = Level (2, "press b_screw screw_btn\nwait 0.5\ndrag cup 2 -1.5\nshow bcup");
+		Assert.Contains ("b_screw is disabled\nbcup: active, tag Untagged, at (0, 0, 0), scale (1, 1, 1), z 0\n  MeshRenderer off", output);
+		output = Level (6, "press b1 button1\nwait 1.5\npress b2 button2\ndrag soap 0 -1.5\nwait 4\ndrag brush 0 -1.5 1\npress b2 button2");
+		Assert.Contains ("b2 is disabled\nb2 is disabled", output);
+	}
+
+	[Fact]
+	public void ReplayingAnOlderLevelKeepsTheUnlock ()
+	{
+		Play ("wait 2.1\nload selectionscene\npress scene_1 loadscene 1\nwait 0.5\npress next nextbutton\nwait 2.5", 3);
+		Finished (3, "selectionscene");
+	}
+
+	[Fact]
+	public void ThePlayerRefusesWhatItCannotDo ()
+	{
+		var output = Play ("jump\nwait x\nkey Space\ndrag nothing 0 0\nload hallway\nshow");
+		Assert.Contains ("usage: wait S | press OBJ MESSAGE [N] | drag OBJ X Y [S] | key NAME | load SCENE | show [OBJ]", output);
+		Assert.Equal (3, Regex.Matches (output, "usage:").Count);
+		Assert.Contains ("nothing can't be grabbed\nscene hallway\nno scene named hallway: empty scene\nscene hallway: load=0 unlock=1", output);
 	}
 }
