@@ -30,8 +30,11 @@ public class GameTests
 		return Play ("wait 2.1\nload selectionscene\npress scene_" + n + " loadscene " + n + "\nwait 0.5\n" + steps, n);
 	}
 
-	static void Finished (int unlock, string scene)
+	// Every press counted and every drag took hold.
+	static void Finished (string output, int unlock, string scene)
 	{
+		Assert.DoesNotContain (" is disabled", output);
+		Assert.DoesNotContain ("can't be grabbed", output);
 		Assert.Equal (scene, Engine.scene);
 		Assert.Equal (unlock, PlayerPrefs.GetInt ("unlock"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("load"));
@@ -93,19 +96,20 @@ public class GameTests
 		press shower moveshower
 		wait 4
 		press cpbord cpbrd_btn
-		press b_nail nut_btn
 		press s_uncrct stick_btn
 		press b_nail nut_btn
 		press b_hammer hammer_btn
 		wait 1.5
 		drag hammer 1.5 -1.5
 		wait 15
+		wait 1.5
+		show next
 		press next nextbutton
 		wait 2.5
 		""");
-		Assert.Contains ("b_nail is disabled", output);
 		Assert.Contains ("ad: AdMob interstitial would show", output);
-		Finished (2, "selectionscene");
+		Assert.Contains ("next: active, tag Untagged, at (2.84, -1.64, 0)", output);
+		Finished (output, 2, "selectionscene");
 	}
 
 	[Fact]
@@ -166,11 +170,14 @@ public class GameTests
 		show nut4
 		press screw screwwork
 		wait 17
+		wait 1.5
+		show next
 		press next nextbutton
 		wait 2.5
 		""");
 		Assert.Matches (new Regex ("nut4: active, tag knut, at \\(0.33, -0.82, 0\\), scale \\(1, 1, 1\\), z 30\n  BoxCollider off"), output);
-		Finished (2, "fridgescene");
+		Assert.Contains ("next: active, tag Untagged, at (3.55, -2.69, 0)", output);
+		Finished (output, 2, "fridgescene");
 	}
 
 	[Fact]
@@ -222,11 +229,14 @@ public class GameTests
 		drag screw 0.73 1.94 1.5
 		drag screw 1.37 1.94 1.5
 		wait 3
+		wait 1.5
+		show next
 		press next nextbutton
 		wait 2.5
 		""");
 		Assert.Contains ("ad: AdMob interstitial would show", output);
-		Finished (3, "selectionscene");
+		Assert.Contains ("next: active, tag Untagged, at (3.98, -2.4, 0)", output);
+		Finished (output, 3, "selectionscene");
 	}
 
 	[Fact]
@@ -266,11 +276,14 @@ public class GameTests
 		drag brush 0 -1 3.5
 		press bshower b_shower
 		wait 4
+		wait 1.5
+		show next
 		press next nextbutton
 		wait 2.5
 		""");
 		Assert.Contains ("b_nail: active, tag Untagged, at (0, 0, 0), scale (1.19, 1.19, 1), z 0\n  tk2dButton on", output);
-		Finished (4, "selectionscene");
+		Assert.Contains ("next: active, tag Untagged, at (3.94, -2.32, 0)", output);
+		Finished (output, 4, "selectionscene");
 	}
 
 	[Fact]
@@ -323,11 +336,14 @@ public class GameTests
 		press shower showerwork
 		wait 6.5
 		press On playmmovie
+		wait 1.5
+		show next
 		press next nextbutton
 		wait 2.5
 		""");
 		Assert.Contains ("window: active, tag Untagged, at (0, 0, 0), scale (1.2, 1.2, 1), z 0\n  tk2dButton on", output);
-		Finished (5, "selectionscene");
+		Assert.Contains ("next: active, tag Untagged, at (3.56, -2.5, 0)", output);
+		Finished (output, 5, "selectionscene");
 	}
 
 	[Fact]
@@ -335,14 +351,12 @@ public class GameTests
 	{
 		var output = Level (5, """
 		wait 0.5
-		press Of of_btn
 		drag td1 -1.2 -0.6
 		drag td2 -1.2 -0.6
 		drag td3 -1.2 -0.6
 		drag td4 -1.2 -0.6
 		drag td5 -1.2 -0.6
 		drag td6 -1.2 -0.6
-		drag p1 2 0.5
 		drag td7 -1.2 -0.6
 		press Of of_btn
 		wait 3.5
@@ -360,6 +374,8 @@ public class GameTests
 		drag p5 2 0.5
 		drag p6 2 0.5
 		drag p7 2 0.5
+		wait 1.5
+		show next
 		press next nextbutton
 		wait 2.5
 		wait 0.5
@@ -377,13 +393,16 @@ public class GameTests
 		drag pin5 1 0
 		drag pin6 1 0
 		drag pin7 1 0
+		wait 1.5
+		show next
 		press next nextbutton
 		wait 2.5
 		""");
-		Assert.Contains ("Of is disabled\np1 can't be grabbed\n", output);
 		Assert.Contains ("scene dryscene", output);
 		Assert.Contains ("ad: AdMob interstitial would show", output);
-		Finished (6, "selectionscene");
+		Assert.Contains ("next: active, tag Untagged, at (3.83, -2.26, 0)", output);
+		Assert.Contains ("next: active, tag Untagged, at (3.94, -2.32, 0)", output);
+		Finished (output, 6, "selectionscene");
 	}
 
 	[Fact]
@@ -399,6 +418,8 @@ public class GameTests
 		drag i_5 4.46 0.4
 		drag i_6 4.46 0.4
 		drag i_7 4.46 0.4
+		wait 1.2
+		show grid
 		press b1 button1
 		wait 1.5
 		drag soap 0 -1.5
@@ -427,11 +448,15 @@ public class GameTests
 		wait 1.5
 		drag screw 0 -1
 		wait 6.5
+		wait 1.5
+		show u_full
 		press next nextbutton
 		wait 2.5
 		""");
+		Assert.Contains ("grid: active, tag Untagged, at (0.28, -2.52, 0)", output);
 		Assert.Contains ("ad: Unity ad would show", output);
-		Finished (7, "mainpage");
+		Assert.Contains ("u_full: active, tag Untagged, at (0, 0, 0), scale (1, 1, 1), z 0\n  MeshRenderer on", output);
+		Finished (output, 7, "mainpage");
 	}
 
 	[Fact]
@@ -454,13 +479,15 @@ public class GameTests
 		Assert.Contains ("b_screw is disabled\nbcup: active, tag Untagged, at (0, 0, 0), scale (1, 1, 1), z 0\n  MeshRenderer off", output);
 		output = Level (6, "press b1 button1\nwait 1.5\npress b2 button2\ndrag soap 0 -1.5\nwait 4\ndrag brush 0 -1.5 1\npress b2 button2");
 		Assert.Contains ("b2 is disabled\nb2 is disabled", output);
+		output = Level (5, "wait 0.5\npress Of of_btn\ndrag p1 2 0.5");
+		Assert.Contains ("Of is disabled\np1 can't be grabbed", output);
 	}
 
 	[Fact]
 	public void ReplayingAnOlderLevelKeepsTheUnlock ()
 	{
-		Play ("wait 2.1\nload selectionscene\npress scene_1 loadscene 1\nwait 0.5\npress next nextbutton\nwait 2.5", 3);
-		Finished (3, "selectionscene");
+		var output = Play ("wait 2.1\nload selectionscene\npress scene_1 loadscene 1\nwait 0.5\npress next nextbutton\nwait 2.5", 3);
+		Finished (output, 3, "selectionscene");
 	}
 
 	[Fact]
