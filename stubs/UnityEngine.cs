@@ -253,7 +253,7 @@ namespace UnityEngine
 	public static class Engine
 	{
 		public const float frame = 1f / 60;
-		public static int frames;
+		static int frames;
 		public static string scene, pending;
 		public static readonly Dictionary<string, Action> sheet = new Dictionary<string, Action> ();
 		public static readonly List<GameObject> objects = new List<GameObject> ();
@@ -262,7 +262,7 @@ namespace UnityEngine
 
 		class Coroutine { public MonoBehaviour owner; public IEnumerator routine; public double wake; }
 
-		public static double time { get { return frames / 60.0; } }
+		static double time { get { return frames / 60.0; } }
 
 		public static void Reset ()
 		{

@@ -59,32 +59,10 @@ public class Drag5 : MonoBehaviour
 			GameObject.Find("poolobject").GetComponent<poolscript>().surfcall();
 		}
 		if(gameObject.transform.name=="brush" && pool){
-			GameObject.Find("drop").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("drop").GetComponent<tk2dSprite>().color.a-0.005f);
-			bool done = true;
-			for(int i=1;i<=9;i++){
-				GameObject.Find("sbubble"+i).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("sbubble"+i).GetComponent<tk2dSprite>().color.a+0.005f);
-				done = done && GameObject.Find("sbubble"+i).GetComponent<tk2dSprite>().color.a>1f;
-			}
-			if(done){
-				Destroy(gameObject.GetComponent<Drag5>());
-				iTween.MoveTo(gameObject, iTween.Hash("x", 8f, "delay", 0.3f));
-				iTween.MoveTo(GameObject.Find("grid"), iTween.Hash("x", 0.28f, "y", -2.52f, "time", 1f));
-				GameObject.Find("b2").GetComponent<tk2dButton>().enabled = true;
-			}
+			scrub("drop", "sbubble", 9, "b2");
 		}
 		if(gameObject.transform.name=="spunch" && pool){
-			GameObject.Find("sdrop").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("sdrop").GetComponent<tk2dSprite>().color.a-0.005f);
-			bool done = true;
-			for(int i=1;i<=3;i++){
-				GameObject.Find("bsurf"+i).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("bsurf"+i).GetComponent<tk2dSprite>().color.a+0.005f);
-				done = done && GameObject.Find("bsurf"+i).GetComponent<tk2dSprite>().color.a>1f;
-			}
-			if(done){
-				Destroy(gameObject.GetComponent<Drag5>());
-				iTween.MoveTo(gameObject, iTween.Hash("x", 8f, "delay", 0.3f));
-				iTween.MoveTo(GameObject.Find("grid"), iTween.Hash("x", 0.28f, "y", -2.52f, "time", 1f));
-				GameObject.Find("b3").GetComponent<tk2dButton>().enabled = true;
-			}
+			scrub("sdrop", "bsurf", 3, "b3");
 		}
 		if(gameObject.transform.name=="shower" && pool){
 			if(!GameObject.Find("water").GetComponent<ParticleSystem>().isPlaying)
@@ -103,6 +81,23 @@ public class Drag5 : MonoBehaviour
 		if(gameObject.transform.name=="screw" && nut){
 			Destroy(gameObject.GetComponent<Drag5>());
 			GameObject.Find("poolobject").GetComponent<poolscript>().screwcall();
+		}
+	}
+
+	// The drop fades while the bubbles grow; when all are past 1, the tool leaves, the grid comes back and the next button is on.
+	void scrub(string drop, string bubble, int count, string button)
+	{
+		GameObject.Find(drop).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find(drop).GetComponent<tk2dSprite>().color.a-0.005f);
+		bool done = true;
+		for(int i=1;i<=count;i++){
+			GameObject.Find(bubble+i).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find(bubble+i).GetComponent<tk2dSprite>().color.a+0.005f);
+			done = done && GameObject.Find(bubble+i).GetComponent<tk2dSprite>().color.a>1f;
+		}
+		if(done){
+			Destroy(gameObject.GetComponent<Drag5>());
+			iTween.MoveTo(gameObject, iTween.Hash("x", 8f, "delay", 0.3f));
+			iTween.MoveTo(GameObject.Find("grid"), iTween.Hash("x", 0.28f, "y", -2.52f, "time", 1f));
+			GameObject.Find(button).GetComponent<tk2dButton>().enabled = true;
 		}
 	}
 
