@@ -36,10 +36,10 @@ public static class Sheet
 		for (int i = 0; i < 4; i++) Put ("nut" + (i + 1), tag, at [2 * i], at [2 * i + 1], 0.3f);
 	}
 
-	// The editor's wiring of a script's public fields to objects the code also finds by name.
-	static void Wire (string script, params string[] pairs)
+	// The editor's wiring of the scene script's public fields to objects the code also finds by name.
+	static void Wire (params string[] pairs)
 	{
-		var s = GameObject.Find (main [Engine.scene]).components.Find (c => c.GetType ().Name == script);
+		var s = GameObject.Find (main [Engine.scene]).components.Find (c => c is MonoBehaviour);
 		foreach (var pair in pairs) {
 			var p = pair.Split ('=');
 			s.GetType ().GetField (p [0]).SetValue (s, GameObject.Find (p [1]));
@@ -55,13 +55,13 @@ public static class Sheet
 		});
 		Scene ("receptionscene", "selectionobject", typeof (receptionscript), () => {
 			for (int i = 1; i <= 8; i++) Put ("it" + i, "waste");
-			Wire ("receptionscript", "bnail=b_nail", "bhamer=b_hammer");
+			Wire ("bnail=b_nail", "bhamer=b_hammer");
 		});
 		Scene ("kitchenscene", "kitchenobject", typeof (kitchenscript), () => {
 			Put ("screw", "t_screw", 8, -0.14f, 0.3f).AddComponent<kitchencollider> ();
 			GameObject.Find ("screw").AddComponent<Drag> ();
 			Nuts ("knut", -0.33f, -0.14f, 0.3f, -0.1f, -0.34f, -0.77f, 0.33f, -0.82f);
-			Wire ("kitchenscript", "bmiror=b_mirror", "bnail=b_nail", "bscrew=b_screw");
+			Wire ("bmiror=b_mirror", "bnail=b_nail", "bscrew=b_screw");
 		});
 		Scene ("fridgescene", "fridgeobject", typeof (fridgescript), () => {
 			for (int i = 1; i <= 9; i++) Put ("it" + i, "tr_item").AddComponent<Drag1> ();
@@ -70,14 +70,14 @@ public static class Sheet
 			Put ("hole1", "empty", 0.73f, 1.94f, 1).AddComponent<btncoliderscript> ().pos = new Vector3 (0.73f, 1.94f, 0);
 			Put ("hole2", "empty1", 1.37f, 1.94f, 1).AddComponent<btncoliderscript> ().pos = new Vector3 (1.37f, 1.94f, 0);
 			Put ("screw", "tscrew", 9, -0.13f, 0.3f).AddComponent<btncoliderscript> ();
-			Wire ("fridgescript", "sop=soap", "drp=drop", "bsop=b_soap", "bspnch=b_spunch", "spnch=spunch", "bsrf=b_surf", "srf=surf",
+			Wire ("sop=soap", "drp=drop", "bsop=b_soap", "bspnch=b_spunch", "spnch=spunch", "bsrf=b_surf", "srf=surf",
 				"bbrsh=b_brush", "brsh=brush", "bshwr=b_shower", "shwr=shower", "sdrp=sdrop", "bovn=b_oven", "windo=window");
 		});
 		Scene ("washroomscene", "washobject", typeof (washromscript), () => {
 			Put ("screw", "o_bath", 8, 0.07f, 0.3f).AddComponent<bathcollider> ();
 			GameObject.Find ("screw").AddComponent<Drag4> ();
 			Nuts ("bnut", 0.97f, 0.61f, 2.14f, 0.77f, 1f, -0.81f, 2.17f, -0.79f);
-			Wire ("washromscript", "bnail=b_nail");
+			Wire ("bnail=b_nail");
 		});
 		Scene ("bedroom", "mainObject", typeof (bedroom), () => {
 			Put ("screw", "s_bed", 8, -1.6f, 0.3f).AddComponent<bedcolider> ();
