@@ -676,4 +676,14 @@ public class Drag : MonoBehaviour {
         }
 
     }
+
+    // Dropped on its target, the item loses this script before the mouse comes up and OnMouseUp never runs: give the cursor back and stop the click here.
+    void OnDestroy()
+    {
+        if (!Cursor.visible)
+        {
+            Cursor.visible = true;
+            GameObject.Find("click").GetComponent<AudioSource>().Stop();
+        }
+    }
 }

@@ -56,13 +56,14 @@ namespace UnityEngine
 	{
 		public string name;
 
-		// The component gets no message after this.
+		// The component gets OnDestroy, then no message after this.
 		public static void Destroy (Object obj)
 		{
 			var c = obj as Component;
 			if (c == null || c.destroyed) return;
 			c.destroyed = true;
 			c.gameObject.components.Remove (c);
+			if (c is MonoBehaviour b) Engine.Call (b, "OnDestroy", null);
 		}
 	}
 

@@ -12,6 +12,7 @@ public class GameTests
 	static string Play (string commands, int unlock = 0)
 	{
 		Engine.Reset ();
+		Cursor.visible = true;
 		if (unlock > 0) PlayerPrefs.SetInt ("unlock", unlock);
 		var output = new StringWriter ();
 		var console = Console.Out;
@@ -217,6 +218,7 @@ public class GameTests
 		press b_shower shower_buton
 		wait 1.5
 		drag shower 0 -1.5 4
+		show s_shwr
 		press b_oven oven_buton
 		press o_buton g_button
 		wait 1.5
@@ -235,6 +237,7 @@ public class GameTests
 		wait 2.5
 		""");
 		Assert.Contains ("ad: AdMob interstitial would show", output);
+		Assert.Contains ("s_shwr: active, tag Untagged, at (0, 0, 0), scale (1, 1, 1), z 0\n  AudioSource on\n", output);
 		Assert.Contains ("next: active, tag Untagged, at (3.98, -2.4, 0)", output);
 		Finished (output, 3, "selectionscene");
 	}
@@ -253,6 +256,7 @@ public class GameTests
 		drag spunch -2.5 1 3.5
 		press shower playshower
 		wait 4
+		show water
 		press bcrck crack_btn
 		press bmiror miror_btn
 		press bnut nut_btn
@@ -281,6 +285,7 @@ public class GameTests
 		press next nextbutton
 		wait 2.5
 		""");
+		Assert.Contains ("water: active, tag Untagged, at (0, 0, 0), scale (1, 1, 1), z 0\n  Renderer on\n  ParticleSystem on\n", output);
 		Assert.Contains ("b_nail: active, tag Untagged, at (0, 0, 0), scale (1.19, 1.19, 1), z 0\n  tk2dButton on", output);
 		Assert.Contains ("next: active, tag Untagged, at (3.94, -2.32, 0)", output);
 		Finished (output, 4, "selectionscene");
@@ -457,6 +462,21 @@ public class GameTests
 		Assert.Contains ("ad: Unity ad would show", output);
 		Assert.Contains ("u_full: active, tag Untagged, at (0, 0, 0), scale (1, 1, 1), z 0\n  MeshRenderer on", output);
 		Finished (output, 7, "mainpage");
+	}
+
+	// Dropped on its target, an item loses its drag script before the mouse comes up: the cursor comes back and the click stops all the same.
+	[Theory]
+	[InlineData (1, "press c_window doorwork\nwait 3\ndrag it1 4 -1.5\nshow click", "click")]
+	[InlineData (2, "press c_window doorwork\nwait 3\ndrag cup -1.5 -1.5\nshow click", "click")]
+	[InlineData (2, "load fridgescene\nwait 1\ndrag it1 3.9 -1.9\nshow click_n", "click_n")]
+	[InlineData (4, "press c_window doorwork\nwait 3\ndrag dress 3.3 -0.5\nshow tin", "tin")]
+	[InlineData (5, "wait 0.5\ndrag td1 -1.2 -0.6\nshow click", "click")]
+	[InlineData (6, "press c_window doorwork\nwait 3\ndrag i_1 4.46 0.4\nshow click_n", "click_n")]
+	public void ADropOnItsTargetGivesTheCursorBackAndStopsTheClick (int level, string steps, string click)
+	{
+		var output = Level (level, steps);
+		Assert.True (Cursor.visible);
+		Assert.Contains (click + ": active, tag Untagged, at (0, 0, 0), scale (1, 1, 1), z 0\n  AudioSource on\n", output);
 	}
 
 	[Fact]

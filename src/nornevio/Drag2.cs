@@ -660,4 +660,13 @@ public class Drag2 : MonoBehaviour
 
     }
 
+	// Dropped on its target, the item loses this script before the mouse comes up and OnMouseUp never runs: give the cursor back and stop the tin here.
+	void OnDestroy()
+	{
+		if (!Cursor.visible)
+		{
+			Cursor.visible = true;
+			GameObject.Find ("tin").GetComponent<AudioSource>().Stop();
+		}
+	}
 }

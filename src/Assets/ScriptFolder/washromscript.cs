@@ -86,7 +86,7 @@ public class washromscript : MonoBehaviour {
 						if(GameObject.Find("mstains").GetComponent<tk2dSprite>().color.a <= 0){
 							GameObject.Find("star").GetComponent<ParticleSystem>().Play();
 							GameObject.Find("s_complete").GetComponent<AudioSource>().Play();
-							GameObject.Find("water").GetComponent<ParticleSystem>().Play();
+							GameObject.Find("water").GetComponent<ParticleSystem>().Stop();
 							GameObject.Find("shower_s").GetComponent<AudioSource>().Stop();
 							iTween.MoveTo(GameObject.Find("shower"),iTween.Hash("x",-10f,"time",1f));
 							iTween.MoveTo(GameObject.Find("hand"),iTween.Hash("x",-2.25f,"y",1.62f,"time",1f));

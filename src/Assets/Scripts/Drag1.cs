@@ -64,7 +64,7 @@ public class Drag1 : MonoBehaviour
 		if(this.gameObject.transform.name=="surf"){
 			iTween.MoveTo(GameObject.Find("hand"), iTween.Hash( "x", 1.48f, "y", -0.82f, "time", 1f));
 		}
-		if(this.gameObject.transform.name=="surf"){
+		if(this.gameObject.transform.name=="brush"){
 			iTween.MoveTo(GameObject.Find("hand"), iTween.Hash( "x", 1.36f, "y", -1.03f, "time", 1f));
 		}
     }
@@ -298,6 +298,7 @@ public class Drag1 : MonoBehaviour
 								Destroy(GameObject.Find("shower").GetComponent<Drag1>());
 								iTween.MoveTo(GameObject.Find("shower"), iTween.Hash( "x", 10f, "delay", 0.3f));
 								GameObject.Find("shower_particl").GetComponent<ParticleSystem>().Stop();
+								GameObject.Find("s_shwr").GetComponent<AudioSource>().Stop();
 								iTween.MoveTo(GameObject.Find("hand"), iTween.Hash ("x", 0.99f, "y", 0.34f, "time", 1f));
 								iTween.ScaleTo(GameObject.Find("hand"), iTween.Hash("scale", new Vector3(1.2f,1.2f,1f), "looptype", iTween.LoopType.pingPong));
 								GameObject.Find("b_oven").GetComponent<tk2dButton>().enabled= true;
@@ -329,4 +330,14 @@ public class Drag1 : MonoBehaviour
 			GameObject.Find("s_shwr").GetComponent<AudioSource>().Stop();
 		}
     }
+
+	// Dropped on its target, the item loses this script before the mouse comes up and OnMouseUp never runs: give the cursor back and stop the click here.
+	void OnDestroy()
+	{
+		if (!Cursor.visible)
+		{
+			Cursor.visible = true;
+			GameObject.Find("click_n").GetComponent<AudioSource>().Stop();
+		}
+	}
 }

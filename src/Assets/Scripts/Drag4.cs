@@ -462,7 +462,7 @@ using System;
 									{
 										if(GameObject.Find("buble1").GetComponent<tk2dSprite>().color.a >1)
 										{
-											GameObject.Find("spunch_s").GetComponent<AudioSource>().Play();
+											GameObject.Find("spunch_s").GetComponent<AudioSource>().Stop();
 											iTween.MoveTo(GameObject.Find("spunch"),iTween.Hash("x",8,"time",1));
 												iTween.MoveTo(GameObject.Find("shower"),iTween.Hash("x",-4.1f,"y",1.23f,"time",1));
 												iTween.ScaleTo(GameObject.Find("shower"),iTween.Hash("scale",new Vector3(1.2f,1.2f,1),"time",1,"looptype",iTween.LoopType.pingPong));
@@ -656,6 +656,18 @@ using System;
 			   {
 				   GameObject.Find("click1").GetComponent<AudioSource>().Stop();
 			   }
+				}
+
+				// Dropped on its target, the item loses this script before the mouse comes up and OnMouseUp never runs: give the cursor back and stop the click here.
+				void OnDestroy()
+				{
+					if (!Cursor.visible)
+					{
+						Cursor.visible = true;
+						GameObject.Find("click").GetComponent<AudioSource>().Stop();
+						if(this.gameObject.transform.tag=="pins" || this.gameObject.transform.tag=="d_pins")
+							GameObject.Find("click1").GetComponent<AudioSource>().Stop();
+					}
 				}
 
 	}

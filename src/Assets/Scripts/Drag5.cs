@@ -113,4 +113,14 @@ public class Drag5 : MonoBehaviour
 			GameObject.Find("shower_s").GetComponent<AudioSource>().Stop();
 		}
 	}
+
+	// Dropped on its target, the item loses this script before the mouse comes up and OnMouseUp never runs: give the cursor back and stop the click here.
+	void OnDestroy()
+	{
+		if (!Cursor.visible)
+		{
+			Cursor.visible = true;
+			GameObject.Find("click_n").GetComponent<AudioSource>().Stop();
+		}
+	}
 }

@@ -483,6 +483,10 @@ public class Drag3 : MonoBehaviour
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
 
         }
+        if (((Transform)gameObject.transform).name == "receiver")
+        {
+			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
+        }
         if (((Transform)gameObject.transform).name == "scenery")
         {
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
@@ -498,6 +502,16 @@ public class Drag3 : MonoBehaviour
 		if (((Transform)gameObject.transform).name == "spunch")
 		{
 			GameObject.Find("hamersound").GetComponent<AudioSource>().Stop();
+		}
+    }
+
+    // Dropped on its target, the item loses this script before the mouse comes up and OnMouseUp never runs: give the cursor back and stop the click here.
+    void OnDestroy()
+    {
+		if (!Cursor.visible)
+		{
+			Cursor.visible = true;
+			GameObject.Find("click").GetComponent<AudioSource>().Stop();
 		}
     }
 }
