@@ -269,6 +269,7 @@ namespace UnityEngine
 		{
 			frames = 0;
 			PlayerPrefs.ints.Clear ();
+			Cursor.visible = true;
 		}
 
 		// Every object goes; the scene is built from the sheet; empty public fields of its scripts get placeholders.

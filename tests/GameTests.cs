@@ -12,7 +12,6 @@ public class GameTests
 	static string Play (string commands, int unlock = 0)
 	{
 		Engine.Reset ();
-		Cursor.visible = true;
 		if (unlock > 0) PlayerPrefs.SetInt ("unlock", unlock);
 		var output = new StringWriter ();
 		var console = Console.Out;
