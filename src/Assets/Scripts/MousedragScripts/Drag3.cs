@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Object = UnityEngine.Object;
 [RequireComponent(typeof(BoxCollider))]
 public class Drag3 : MonoBehaviour
 {
@@ -22,95 +21,95 @@ public class Drag3 : MonoBehaviour
 
         GameObject.Find("click").GetComponent<AudioSource>().Play();
 
-        if (((Transform)gameObject.transform).name == "watch")
+        if (gameObject.transform.name == "watch")
         {
             iTween.ScaleTo(GameObject.Find("watch"), iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "key")
+        if (gameObject.transform.name == "key")
         {
             iTween.ScaleTo(GameObject.Find("key"), iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "pencil")
+        if (gameObject.transform.name == "pencil")
         {
             iTween.ScaleTo(GameObject.Find("pencil"), iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "blackpen")
+        if (gameObject.transform.name == "blackpen")
         {
             iTween.ScaleTo(GameObject.Find("blackpen"), iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "file1")
+        if (gameObject.transform.name == "file1")
         {
             iTween.ScaleTo(GameObject.Find("file1"), iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "file2")
+        if (gameObject.transform.name == "file2")
         {
             iTween.ScaleTo(GameObject.Find("file2"), iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "receiver")
+        if (gameObject.transform.name == "receiver")
         {
             iTween.ScaleTo(GameObject.Find("receiver"), iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 1f));
         }
-        if (((Transform)gameObject.transform).tag == "waste")
+        if (gameObject.transform.tag == "waste")
         {
             iTween.ScaleTo(gameObject, iTween.Hash("scale", new Vector3(1f, 1f, 1f)));
             
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=true;
             iTween.MoveTo(GameObject.Find("hand"), iTween.Hash("x", 4.68f, "y", -1.37f, "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "watch")
+        if (gameObject.transform.name == "watch")
         {
             
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=true;
             iTween.MoveTo(GameObject.Find("hand"), iTween.Hash("x", -2.49f, "y", 0.87f, "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "key")
+        if (gameObject.transform.name == "key")
         {
             
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=true;
             iTween.MoveTo(GameObject.Find("hand"), iTween.Hash("x", -0.06f, "y", 2.29f, "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "pencil")
+        if (gameObject.transform.name == "pencil")
         {
             
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=true;
             iTween.MoveTo(GameObject.Find("hand"), iTween.Hash("x", -1.35f, "y", 1.87f, "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "blackpen")
+        if (gameObject.transform.name == "blackpen")
         {
             
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=true;
             iTween.MoveTo(GameObject.Find("hand"), iTween.Hash("x", -1.35f, "y", 1.87f, "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "file1")
+        if (gameObject.transform.name == "file1")
         {
             
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=true;
             iTween.MoveTo(GameObject.Find("hand"), iTween.Hash("x", 4.93f, "y", 2.76f, "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "file2")
+        if (gameObject.transform.name == "file2")
         {
             
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=true;
             iTween.MoveTo(GameObject.Find("hand"), iTween.Hash("x", 4.65f, "y", 2.68f, "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "receiver")
+        if (gameObject.transform.name == "receiver")
         {
             
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=true;
             iTween.MoveTo(GameObject.Find("hand"), iTween.Hash("x", 2.85f, "y", 1.6f, "time", 1f));
         }
-        if (((Transform)gameObject.transform).name == "scenery")
+        if (gameObject.transform.name == "scenery")
         {
            
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=true;
         }
-		if (((Transform)gameObject.transform).name == "soap")
+		if (gameObject.transform.name == "soap")
 		{
 			
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=true;
 			iTween.MoveTo(GameObject.Find("hand"), iTween.Hash("x", 0.12f, "y", -0.53f, "time", 1f));
 		}
-		if (((Transform)gameObject.transform).name == "spunch")
+		if (gameObject.transform.name == "spunch")
 		{
 			
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=true;
@@ -127,7 +126,7 @@ public class Drag3 : MonoBehaviour
 			ActionMoveEvent ();
 		}
 
-        if (((Transform)gameObject.transform).tag == "waste")
+        if (gameObject.transform.tag == "waste")
         {
             if (gameObject.transform.position.x > 3.47f)
             {
@@ -140,7 +139,7 @@ public class Drag3 : MonoBehaviour
 
                             gameObject.transform.localPosition = new Vector2(4.1f, -1.1f);
 
-                            Object.Destroy(gameObject.GetComponent<Drag3>());
+                            Destroy(gameObject.GetComponent<Drag3>());
                             iTween.MoveTo(gameObject, iTween.Hash("x", 4.15f, "y", -2.68f, "time", 2f));
                             iTween.ShakeRotation(GameObject.Find("dustbin"), iTween.Hash("amount", new Vector3(4f, 5f, 5f), "time", 1f));
 
@@ -170,7 +169,7 @@ public class Drag3 : MonoBehaviour
                 }
             }
         }
-        if (((Transform)gameObject.transform).name == "watch")
+        if (gameObject.transform.name == "watch")
         {
             if (gameObject.transform.position.x > -3.28f)
             {
@@ -181,7 +180,7 @@ public class Drag3 : MonoBehaviour
                         if (gameObject.transform.position.y < 1.77f)
                         {
                             
-                            Object.Destroy(GameObject.Find("watch").GetComponent<Drag3>());
+                            Destroy(GameObject.Find("watch").GetComponent<Drag3>());
                             GameObject.Find("watch").GetComponent<BoxCollider>().enabled = false;
                             GameObject.Find("watch1").GetComponent<MeshRenderer>().enabled = true;
                             GameObject.Find("watch").GetComponent<MeshRenderer>().enabled = false;
@@ -196,7 +195,7 @@ public class Drag3 : MonoBehaviour
                 }
             }
         }
-        if (((Transform)gameObject.transform).name == "key")
+        if (gameObject.transform.name == "key")
         {
             if (gameObject.transform.position.x > -0.9f)
             {
@@ -207,7 +206,7 @@ public class Drag3 : MonoBehaviour
                         if (gameObject.transform.position.y < 2.61f)
                         {
 
-                            Object.Destroy(GameObject.Find("key").GetComponent<Drag3>());
+                            Destroy(GameObject.Find("key").GetComponent<Drag3>());
                             GameObject.Find("key").GetComponent<BoxCollider>().enabled = false;
                             GameObject.Find("key1").GetComponent<MeshRenderer>().enabled = true;
                             GameObject.Find("key").GetComponent<MeshRenderer>().enabled = false;
@@ -222,7 +221,7 @@ public class Drag3 : MonoBehaviour
             }
         }
 
-        if (((Transform)gameObject.transform).name == "pencil")
+        if (gameObject.transform.name == "pencil")
         {
             if (gameObject.transform.position.x > -2.30f)
             {
@@ -233,7 +232,7 @@ public class Drag3 : MonoBehaviour
                         if (gameObject.transform.position.y < 1.98f)
                         {
 
-                            Object.Destroy(GameObject.Find("pencil").GetComponent<Drag3>());
+                            Destroy(GameObject.Find("pencil").GetComponent<Drag3>());
                             GameObject.Find("pencil").GetComponent<BoxCollider>().enabled = false;
                             GameObject.Find("pencil1").GetComponent<MeshRenderer>().enabled = true;
                             GameObject.Find("pencil").GetComponent<MeshRenderer>().enabled = false;
@@ -247,7 +246,7 @@ public class Drag3 : MonoBehaviour
                 }
             }
         }
-        if (((Transform)gameObject.transform).name == "blackpen")
+        if (gameObject.transform.name == "blackpen")
         {
             if (gameObject.transform.position.x > -2.30f)
             {
@@ -258,7 +257,7 @@ public class Drag3 : MonoBehaviour
                         if (gameObject.transform.position.y < 1.98f)
                         {
 
-                            Object.Destroy(GameObject.Find("blackpen").GetComponent<Drag3>());
+                            Destroy(GameObject.Find("blackpen").GetComponent<Drag3>());
                             GameObject.Find("blackpen").GetComponent<BoxCollider>().enabled = false;
                             GameObject.Find("blackpen1").GetComponent<MeshRenderer>().enabled = true;
                             GameObject.Find("blackpen").GetComponent<MeshRenderer>().enabled = false;
@@ -272,7 +271,7 @@ public class Drag3 : MonoBehaviour
                 }
             }
         }
-        if (((Transform)gameObject.transform).name == "file1")
+        if (gameObject.transform.name == "file1")
         {
             if (gameObject.transform.position.x > 3.17f)
             {
@@ -283,7 +282,7 @@ public class Drag3 : MonoBehaviour
                         if (gameObject.transform.position.y < 3.42f)
                         {
 
-                            Object.Destroy(GameObject.Find("file1").GetComponent<Drag3>());
+                            Destroy(GameObject.Find("file1").GetComponent<Drag3>());
                             GameObject.Find("file1").GetComponent<BoxCollider>().enabled = false;
                             GameObject.Find("cfile1").GetComponent<MeshRenderer>().enabled = true;
                             GameObject.Find("file1").GetComponent<MeshRenderer>().enabled = false;
@@ -297,7 +296,7 @@ public class Drag3 : MonoBehaviour
                 }
             }
         }
-        if (((Transform)gameObject.transform).name == "file2")
+        if (gameObject.transform.name == "file2")
         {
             if (gameObject.transform.position.x > 3.17f)
             {
@@ -308,7 +307,7 @@ public class Drag3 : MonoBehaviour
                         if (gameObject.transform.position.y < 3.42f)
                         {
 
-                            Object.Destroy(GameObject.Find("file2").GetComponent<Drag3>());
+                            Destroy(GameObject.Find("file2").GetComponent<Drag3>());
                             GameObject.Find("file2").GetComponent<BoxCollider>().enabled = false;
                             GameObject.Find("cfile2").GetComponent<MeshRenderer>().enabled = true;
                             GameObject.Find("file2").GetComponent<MeshRenderer>().enabled = false;
@@ -322,7 +321,7 @@ public class Drag3 : MonoBehaviour
                 }
             }
         }
-        if (((Transform)gameObject.transform).name == "receiver")
+        if (gameObject.transform.name == "receiver")
         {
             if (gameObject.transform.position.x > 1.95f)
             {
@@ -333,7 +332,7 @@ public class Drag3 : MonoBehaviour
                         if (gameObject.transform.position.y < 1.70f)
                         {
 
-                            Object.Destroy(GameObject.Find("receiver").GetComponent<Drag3>());
+                            Destroy(GameObject.Find("receiver").GetComponent<Drag3>());
                             GameObject.Find("receiver").GetComponent<BoxCollider>().enabled = false;
                             GameObject.Find("phone1").GetComponent<MeshRenderer>().enabled = true;
                             GameObject.Find("receiver").GetComponent<MeshRenderer>().enabled = false;
@@ -348,7 +347,7 @@ public class Drag3 : MonoBehaviour
                 }
             }
         }
-		if (((Transform)gameObject.transform).name == "soap")
+		if (gameObject.transform.name == "soap")
 		{
 			if (gameObject.transform.localPosition.x > -4)
 			{
@@ -360,7 +359,7 @@ public class Drag3 : MonoBehaviour
 						{
 							Debug.Log("soap");
 							GameObject.Find("soap").transform.localPosition = new Vector2(0.82f, -0.51f);
-							Object.Destroy(GameObject.Find("soap").GetComponent<Drag3>());
+							Destroy(GameObject.Find("soap").GetComponent<Drag3>());
 							GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
 
 							GameObject.Find("selectionobject").GetComponent<receptionscript>().callsoap();
@@ -369,7 +368,7 @@ public class Drag3 : MonoBehaviour
 				}
 			}
 		}
-		if (((Transform)gameObject.transform).name == "spunch")
+		if (gameObject.transform.name == "spunch")
 		{
 			if (gameObject.transform.localPosition.x > -4)
 			{
@@ -400,7 +399,7 @@ public class Drag3 : MonoBehaviour
 										if(GameObject.Find("bubble3").GetComponent<tk2dSprite>().color.a>1f)
 										{
 											
-											Object.Destroy(GameObject.Find("spunch").GetComponent<Drag3>());
+											Destroy(GameObject.Find("spunch").GetComponent<Drag3>());
 											GameObject.Find("spunch_s").GetComponent<AudioSource>().Stop();
 											iTween.MoveTo(GameObject.Find("spunch"),iTween.Hash("x",8f, "time",1f,"delay",1f));
 											iTween.MoveTo(GameObject.Find("shower"), iTween.Hash("x",5.5f,"y",1.5f, "time", 1f,"delay",1f));
@@ -415,7 +414,7 @@ public class Drag3 : MonoBehaviour
 				}
 			}
 		}
-		if (((Transform)gameObject.transform).name == "hammer")
+		if (gameObject.transform.name == "hammer")
 		{
 			if (gameObject.transform.localPosition.x > 0.54f)
 			{
@@ -426,7 +425,7 @@ public class Drag3 : MonoBehaviour
 						if (gameObject.transform.localPosition.y < -0.39f)
 						{
 							GameObject.Find("hammer").transform.localPosition = new Vector2(2.62f, -0.98f);
-							Object.Destroy(GameObject.Find("hammer").GetComponent<Drag3>());
+							Destroy(GameObject.Find("hammer").GetComponent<Drag3>());
 							iTween.RotateTo(GameObject.Find("hammer"),iTween.Hash("z",20f,"looptype", iTween.LoopType.pingPong,"time",0.5f));
 							GameObject.Find("selectionobject").GetComponent<receptionscript>().hammercall();
 
@@ -446,60 +445,60 @@ public class Drag3 : MonoBehaviour
         gameObject.transform.position = GameManager.Instance.is_old_position;
 
         GameObject.Find("click").GetComponent<AudioSource>().Stop();
-        if (((Transform)gameObject.transform).tag == "waste")
+        if (gameObject.transform.tag == "waste")
         {
             
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
         }
         
        
-        if (((Transform)gameObject.transform).name == "watch")
+        if (gameObject.transform.name == "watch")
         {
             
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
         }
-        if (((Transform)gameObject.transform).name == "calender")
+        if (gameObject.transform.name == "calender")
         {
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
         }
-        if (((Transform)gameObject.transform).name == "key")
+        if (gameObject.transform.name == "key")
         {
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
         }
-        if (((Transform)gameObject.transform).name == "pencil")
+        if (gameObject.transform.name == "pencil")
         {
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
         }
-        if (((Transform)gameObject.transform).name == "blackpen")
+        if (gameObject.transform.name == "blackpen")
         {
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
         }
-        if (((Transform)gameObject.transform).name == "file1")
+        if (gameObject.transform.name == "file1")
         {
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
         }
-        if (((Transform)gameObject.transform).name == "file2")
+        if (gameObject.transform.name == "file2")
         {
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
 
         }
-        if (((Transform)gameObject.transform).name == "receiver")
+        if (gameObject.transform.name == "receiver")
         {
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
         }
-        if (((Transform)gameObject.transform).name == "scenery")
+        if (gameObject.transform.name == "scenery")
         {
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
         }
-		if (((Transform)gameObject.transform).name == "soap")
+		if (gameObject.transform.name == "soap")
 		{
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
 		}
-		if (((Transform)gameObject.transform).name == "spunch")
+		if (gameObject.transform.name == "spunch")
 		{
 			GameObject.Find("hand").GetComponent<MeshRenderer>().enabled=false;
 		}
-		if (((Transform)gameObject.transform).name == "spunch")
+		if (gameObject.transform.name == "spunch")
 		{
 			GameObject.Find("hamersound").GetComponent<AudioSource>().Stop();
 		}
