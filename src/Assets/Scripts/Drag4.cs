@@ -175,9 +175,9 @@ using System;
 
 				void OnMouseDrag ()
 				{
-						Vector3 boo = new Vector3 (Input.mousePosition.x,
+						Vector3 curScreenPoint = new Vector3 (Input.mousePosition.x,
 		                  Input.mousePosition.y, screenPoint.z);
-					Vector3 dragPos = (Camera.main.ScreenToWorldPoint (boo) + offset);
+					Vector3 dragPos = Camera.main.ScreenToWorldPoint (curScreenPoint) + offset;
 					
 						transform.position =dragPos;
 				if(ActionMoveEvent!=null)
